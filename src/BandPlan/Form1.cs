@@ -50,9 +50,7 @@ namespace BandPlan
             InitializeComponent();
             DiscoveryPort();
 
-            CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
-            CultureInfo newCulture = new CultureInfo("en-us");
-            Thread.CurrentThread.CurrentCulture = newCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-us");
 
             string Utente = "U";
 
@@ -819,14 +817,11 @@ namespace BandPlan
 
             byte read_bytes = 64;
             int repeat = 0;
-            DataSet DS = new DataSet();
             DataTable DT = new DataTable("Data Table");
             DT.Columns.Add("Addr");
             DT.Columns.Add("Value");
 
-            CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
-            CultureInfo newCulture = new CultureInfo("en-us");
-            Thread.CurrentThread.CurrentCulture = newCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-us");
 
             if (zona == 4)
             {
@@ -1118,10 +1113,8 @@ namespace BandPlan
 
 
                 byte offsetw = 0;
-                byte offset = 0;
 
                 int i = 0;
-                string calsign;
                 byte myrecord;
                 bool trovatoposto = false;
                 byte index = 1;
@@ -1130,7 +1123,6 @@ namespace BandPlan
                 {
                     if (dati[i] == 0x00) break;
 
-                    calsign = "";
                     myrecord = dati[i];
                     byte prossimorecord = 0;
                     if (i >= 16 * 7)
