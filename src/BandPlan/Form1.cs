@@ -1242,8 +1242,8 @@ namespace BandPlan
             int stato = ReadZona(13, out string strimp);
             if (stato != 0) return;
             byte[] dati = StringToByteArray(strimp);
-            String divided;
-            String calsign = "null";
+            String calsign;
+            String strNazione = "null";
             String strUser = "null";
             dataGridViewLogBande.Rows.Clear();
             for (int i = 0; i < 8; i++)
@@ -1253,7 +1253,7 @@ namespace BandPlan
 
                     int index = dati[i*16];
                     int utente = (int)dati[i * 16+1];
-                    calsign = "null";
+                    strNazione = "null";
                     strUser = "null";
                     switch (utente)
                     {
@@ -1271,33 +1271,33 @@ namespace BandPlan
                     switch (nazione)
                     {
                         case 1:
-                            calsign = nazione.ToString() + " - Italia";
+                            strNazione = nazione.ToString() + " - Italia";
                             break;
                         case 2:
-                            calsign = nazione.ToString() + " - Germania";
+                            strNazione = nazione.ToString() + " - Germania";
                             break;
                         case 3:
-                            calsign = nazione.ToString() + " - Gran Bretagna";
+                            strNazione = nazione.ToString() + " - Gran Bretagna";
                             break;
                         case 4:
-                            calsign = nazione.ToString() + " - Stati Uniti";
+                            strNazione = nazione.ToString() + " - Stati Uniti";
                             break;
                         case 5:
-                            calsign = nazione.ToString() + " - Giappone";
+                            strNazione = nazione.ToString() + " - Giappone";
                             break;
                         case 6:
-                            calsign = nazione.ToString() + " - Francia";
+                            strNazione = nazione.ToString() + " - Francia";
                             break;
                         case 7:
-                            calsign = nazione.ToString() + " - Norvegia";
+                            strNazione = nazione.ToString() + " - Norvegia";
                             break;
                         case 8:
-                            calsign = nazione.ToString() + " - Australia";
+                            strNazione = nazione.ToString() + " - Australia";
                             break;
                     }
-                    divided = System.Text.Encoding.UTF8.GetString(dati,i*16+8,8);
+                    calsign = System.Text.Encoding.UTF8.GetString(dati,i*16+8,8);
                     String datetime = dati[i * 16 + 3].ToString("00") + "\\" + dati[i * 16 + 4].ToString("00") + "\\" + dati[i * 16 + 5].ToString("00") + " " + dati[i * 16 + 6].ToString("00") + ":" + dati[i * 16 + 7].ToString("00");
-                    dataGridViewLogBande.Rows.Add(index, calsign, strUser, datetime, divided);
+                    dataGridViewLogBande.Rows.Add(index, strNazione, strUser, datetime, calsign);
                 }
                 else
                 {
