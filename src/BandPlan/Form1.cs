@@ -1252,7 +1252,7 @@ namespace BandPlan
                 {
 
                     int index = dati[i*16];
-                    int utente = (int)dati[i * 16+1];
+                    int utente = dati[i * 16+1];
                     strNazione = "null";
                     strUser = "null";
                     switch (utente)
@@ -1267,7 +1267,7 @@ namespace BandPlan
                             strUser = utente.ToString() + " - Distributore";
                             break;
                     }
-                    int nazione = (int)dati[i * 16 + 2];
+                    int nazione = dati[i * 16 + 2];
                     switch (nazione)
                     {
                         case 1:
